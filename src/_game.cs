@@ -49,12 +49,10 @@ public class _game : MonoBehaviour
             len = 1.0f;
         }
 
-        // The intermediate scene starts loading only after the fade-in, so continue, restart or
-        // editor during the first seconds reach spusti_nacitanu_scenu before ao exists.
+        StartCoroutine(AsynchronousLoad("_scene_medzi"));
         LeanTween.alpha(zakrytie, 0, 2).setDelay(len).setOnComplete(() =>
         {
             zakrytie.gameObject.SetActive(false);
-            StartCoroutine(AsynchronousLoad("_scene_medzi"));
 
             options_menu.gameObject.SetActive(false);
             // failed_prid may already have shown the fail panel during the fade-in, and hiding it
@@ -395,8 +393,7 @@ public class _game : MonoBehaviour
     bool parna_levelka()
     {
         bool vrat = true;
-        // This returns true for odd level numbers, despite the name.
-        if (_moje.levelka_podla_sceny() % 2 != 0)
+        if (_moje.levelka_podla_sceny() % 2 == 0)
         {
             vrat = true;
         }
@@ -430,8 +427,7 @@ public class _game : MonoBehaviour
         LeanTween.alpha(zakrytie, 0, 0);
         zakrytie.gameObject.SetActive(true);
         // The load started in AsynchronousLoad is released only once the cover is fully opaque, so
-        // the scene switch happens behind it. If ao is still null because the fade-in has not
-        // finished, this callback would fail.
+        // the scene switch happens behind it.
         LeanTween.alpha(zakrytie, 1, 0.5f).setOnComplete(() => { ao.allowSceneActivation = true; } );
     }
 

@@ -42,9 +42,7 @@ public class _moje
 	{
 		if (vratane_deti)
 		{
-		// With children included, renderers on the root and on inactive children are not all
-		// covered the same way: GetComponentsInChildren skips inactive objects.
-		Renderer[] renderers = obj.GetComponentsInChildren<Renderer> ();
+		Renderer[] renderers = obj.GetComponentsInChildren<Renderer> (true);
 		foreach (Renderer r in renderers) {
 			r.sortingLayerName = hladina;
 			}

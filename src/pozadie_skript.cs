@@ -16,7 +16,8 @@ public class pozadie_skript : MonoBehaviour
         2,3,1,1,
         2,1,1,1,
         2,3,1,1,
-        2,1,3,1
+        2,1,3,1,
+        2,3,1,1
     };
     // Start is called before the first frame update
     void Start()
@@ -28,7 +29,7 @@ public class pozadie_skript : MonoBehaviour
         transform.Find("pozadie01").gameObject.SetActive(false);
         transform.Find("pozadie02").gameObject.SetActive(false);
         transform.Find("pozadie03").gameObject.SetActive(false);
-        // Levels beyond the list length would throw here; valid values are 1, 2 or 3.
+        // Valid values are 1, 2 or 3.
         if(pozadia[_menu.hrana_levelka-1] == 1)
         {
             transform.Find("pozadie01").gameObject.SetActive(true);
