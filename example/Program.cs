@@ -22,6 +22,8 @@ public static class Host
             Console.WriteLine("> " + riadok);
             prikaz(riadok);
         }
+        // As Unity does when the player closes, what PlayerPrefs holds is written.
+        PlayerPrefs.Save();
     }
 
     public static void prikaz(string riadok)
