@@ -189,8 +189,8 @@ public class _game : MonoBehaviour
 
         options_menu.gameObject.SetActive(true);
 
-        RectTransform restore_menu_RT = GameObject.Find("Canvas_restore/restore_menu").GetComponent<RectTransform>();
-        RectTransform premium_menu_RT = GameObject.Find("Canvas_restore/premium_menu").GetComponent<RectTransform>();
+        RectTransform restore_menu_RT = GameObject.Find("Canvas_restore/restore_menu")?.GetComponent<RectTransform>();
+        RectTransform premium_menu_RT = GameObject.Find("Canvas_restore/premium_menu")?.GetComponent<RectTransform>();
 
         if (restore_menu_RT != null)
         {

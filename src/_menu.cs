@@ -255,8 +255,8 @@ mcs = panko.GetComponent<move_controller_script>();
    {
 	   how_menu_odid();
 
-			RectTransform restore_menu = GameObject.Find("Canvas_restore/restore_menu").GetComponent<RectTransform>();
-			RectTransform premium_menu = GameObject.Find("Canvas_restore/premium_menu").GetComponent<RectTransform>();
+			RectTransform restore_menu = GameObject.Find("Canvas_restore/restore_menu")?.GetComponent<RectTransform>();
+			RectTransform premium_menu = GameObject.Find("Canvas_restore/premium_menu")?.GetComponent<RectTransform>();
 
 // Restore and premium panels are pushed off screen at once so they never overlap the options
 // panel.
@@ -466,7 +466,11 @@ if (premium_menu != null) {LeanTween.moveX(premium_menu, 2500, 0);}
 
 	 public void space_btn_goto_level()
 	 {
-		if ((PlayerPrefs.HasKey("no_ads") == false) && (levelka > 20))
+		if (restore_deltatime() > 0)
+		{
+			GameObject.Find("Canvas_restore/restore_menu").GetComponent<restore_menu_skript>().restore_menu_prid();
+		}
+		else if ((PlayerPrefs.HasKey("no_ads") == false) && (levelka > 20))
 		{
 			GameObject.Find("Canvas_restore/restore_menu").GetComponent<restore_menu_skript>().premium_menu_prid();
 		}

@@ -28,7 +28,7 @@ public class ramp_skript : MonoBehaviour
             // just logs.
             if(panko.transform.rotation.z >= 0)
             {
-                panko.transform.rotation = Quaternion.Euler(0,panko.transform.rotation.y,transform.rotation.eulerAngles.z);
+                panko.transform.rotation = Quaternion.Euler(0,panko.transform.rotation.eulerAngles.y,transform.rotation.eulerAngles.z);
             }
             else
             {

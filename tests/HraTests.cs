@@ -208,6 +208,7 @@ public class HraTests
     {
         start();
         do_levelu(1);
+        go("Canvas_restore/premium_menu").SetActive(false);
         p("key Escape");
         Assert.Equal((0f, 0f), (Time.timeScale, AudioListener.volume));
         wait(0.1f);
@@ -297,8 +298,10 @@ public class HraTests
         float x = poz("plosina").x;
         wait(1);
         Assert.Equal(x + 2 * 1.8f, poz("plosina").x, 2);
+        go("panko/ragdoll_panko").transform.rotation = Quaternion.Euler(0, 40, 0);
         p("enter ramp");
         Assert.Equal(20, go("panko/ragdoll_panko").transform.rotation.eulerAngles.z, 2);
+        Assert.Equal(40, go("panko/ragdoll_panko").transform.rotation.eulerAngles.y, 2);
         Assert.Equal(20, torso.inertiaTensorRotation.eulerAngles.z, 2);
         Rigidbody chaser = go("prenasledovac").GetComponent<Rigidbody>();
         Assert.False(chaser.isKinematic);
