@@ -31,7 +31,7 @@ public class _game : MonoBehaviour
 
         ps = GameObject.Find("Canvas/gramec").GetComponent<PlaySound>();
         options_menu = GameObject.Find("options_menu").GetComponent<RectTransform>();
-        options_poz = GameObject.Find("options_pozadie").GetComponent<RectTransform>(); ;
+        options_poz = GameObject.Find("options_pozadie").GetComponent<RectTransform>();
         failed = GameObject.Find("Canvas/failed").GetComponent<RectTransform>();
         time_txt = GameObject.Find("Canvas/time_txt").GetComponent<TextMeshProUGUI>();
         level_txt = GameObject.Find("Canvas/level_txt").GetComponent<TextMeshProUGUI>();
@@ -420,7 +420,6 @@ public class _game : MonoBehaviour
             yield return null;
         }
     }
-    static System.Action<float> hi;
 
     public void spusti_nacitanu_scenu()
     {
