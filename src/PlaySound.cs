@@ -7,16 +7,12 @@ public class PlaySound : MonoBehaviour
         // Find matches a child name or a slash-separated path under this object; a missing child
         // throws here.
         AudioSource source = transform.Find(str).GetComponent<AudioSource>();
-        AudioSource player = new AudioSource();
-        player = source;
-        player.Play();
+        source.Play();
     }
     public void zastav(string str)
     {
         AudioSource source = transform.Find(str).GetComponent<AudioSource>();
-        AudioSource player = new AudioSource();
-        player = source;
-        player.Stop();
+        source.Stop();
     }
     public void zahraj_shot(string str)
     {
@@ -45,7 +41,6 @@ public class PlaySound : MonoBehaviour
     public bool is_playing(string str)
     {
         AudioSource source = transform.Find(str).GetComponent<AudioSource>();
-        bool playing = source.isPlaying;
-        return playing;
+        return source.isPlaying;
     }
 }

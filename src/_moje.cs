@@ -17,9 +17,7 @@ public class _moje
 	{
 		// Random.Range for ints excludes the upper bound, so one is added to make do_vratane
 		// inclusive, e.g. (1, 6) gives 1 to 6.
-		int nahodne = UnityEngine.Random.Range(od_vratane,do_vratane + 1);
-		nahodne = Mathf.FloorToInt(nahodne);
-		return nahodne;
+		return UnityEngine.Random.Range(od_vratane,do_vratane + 1);
 	}
 
 	public static Vector3 uhol_inspector(GameObject go)
