@@ -326,7 +326,7 @@ public class _game : MonoBehaviour
     {
         // This scale tween pulses the counter, then swaps in the decreased life count and plays
         // the particles.
-        LeanTween.scale(zivoty_txt.gameObject, Vector3.one * 1, 0.2f).setDelay(1).setLoopPingPong(1).setOnComplete(() =>
+        LeanTween.scale(zivoty_txt.gameObject, Vector3.one, 0.2f).setDelay(1).setLoopPingPong(1).setOnComplete(() =>
         {
             zivoty_txt.text = "<sprite=3>" + _menu.zivoty;
             zivoty_txt.transform.Find("particles_zivoty_failed").GetComponent<ParticleSystem>().Play();
@@ -340,7 +340,7 @@ public class _game : MonoBehaviour
     {
         // The counter shrinks to zero and back, and the refilled count appears in the middle of
         // the pulse after a 2 s delay.
-        LeanTween.scale(zivoty_txt.gameObject, Vector3.one * 0, 0.2f).setDelay(2).setLoopPingPong(1).setOnComplete(() =>
+        LeanTween.scale(zivoty_txt.gameObject, Vector3.zero, 0.2f).setDelay(2).setLoopPingPong(1).setOnComplete(() =>
         {
             zivoty_txt.text = "<sprite=3>" + _menu.zivoty;
             ps.zahraj_shot("positivewin");
