@@ -93,14 +93,14 @@ public class _menu : MonoBehaviour
 	public static void spocitaj_score()
 	{
 		score = 0;
-		foreach (int num1 in pole_score)
+		foreach (int skore in pole_score)
 				{
-		    	score = score + num1;
+		    	score = score + skore;
 				}
 		stars = 0;
-		foreach (int num2 in pole_hviezdy)
+		foreach (int hviezdy in pole_hviezdy)
 				{
-		    	stars = stars + num2;
+		    	stars = stars + hviezdy;
 				}
 	}
 
@@ -505,14 +505,14 @@ if (premium_menu != null) {LeanTween.moveX(premium_menu, 2500, 0);}
 		int page_pre_levelku = Mathf.CeilToInt((levelka-1)/4);
 		snr.SetPage(page_pre_levelku);
 		snr.nastav_sipky();
-		int int1 = 0;
+		int i = 0;
 		foreach (Transform trs in pole_lev_btns)
 		{
 			if ((PlayerPrefs.HasKey("no_ads")) && (trs.Find("premium_obr") != null)) {trs.Find("premium_obr").gameObject.SetActive(false);}
 			// Buttons are matched to levels by their order among the children of lev_btns, so that
-			// order must follow level numbers; index int1 is level int1+1 and anything past
+			// order must follow level numbers; index i is level i+1 and anything past
 			// levelka stays locked.
-			if (int1 > (levelka-1))
+			if (i > (levelka-1))
 			{
 			    trs.Find("hviezdy").gameObject.SetActive(false);
 			    trs.GetComponent<Button>().interactable = false;
@@ -523,11 +523,11 @@ if (premium_menu != null) {LeanTween.moveX(premium_menu, 2500, 0);}
 			    trs.Find("zamok").gameObject.SetActive(false);
 			    // Stars are hidden from the top down, so a value of 2 keeps the first two stars
 			    // and hides the third.
-			    if (pole_hviezdy[int1] < 3) {trs.Find("hviezdy/hviezda03").gameObject.SetActive(false);}
-			    if (pole_hviezdy[int1] < 2) {trs.Find("hviezdy/hviezda02").gameObject.SetActive(false);}
-			    if (pole_hviezdy[int1] < 1) {trs.Find("hviezdy/hviezda01").gameObject.SetActive(false);}
+			    if (pole_hviezdy[i] < 3) {trs.Find("hviezdy/hviezda03").gameObject.SetActive(false);}
+			    if (pole_hviezdy[i] < 2) {trs.Find("hviezdy/hviezda02").gameObject.SetActive(false);}
+			    if (pole_hviezdy[i] < 1) {trs.Find("hviezdy/hviezda01").gameObject.SetActive(false);}
 			}
-			int1 = int1 + 1;
+			i = i + 1;
 		}
 	 }
 

@@ -82,12 +82,12 @@ public class _moje
 		float tpl = target.position.x - leftBound + offset;
 		float tpt = topBound - target.position.y + offset;
 		float tpb = target.position.y - bottomBound + offset;
-		bool first = false;
+		bool na_obrazovke = false;
 		if (tpr > 0 && tpl > 0f && tpt > 0 && tpb > 0)
 		{
-			first = true;
+			na_obrazovke = true;
 		}
-		return first;
+		return na_obrazovke;
 	}
 
 		public static void log(string s, bool vymaz_stare)
