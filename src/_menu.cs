@@ -477,6 +477,9 @@ if (premium_menu != null) {LeanTween.moveX(premium_menu, 2500, 0);}
 		else
 		{
 		hrana_levelka = levelka;
+		// The level scene name is "level" plus the level number padded to three digits, e.g.
+		// levelka 7 gives "level007"; this must match the names read by lev_btn_click and
+		// levelka_podla_sceny.
 		string klik_lev2 = levelka.ToString();
 		while (klik_lev2.Length < 3)
 		{klik_lev2 = "0" + klik_lev2;}
@@ -490,9 +493,6 @@ if (premium_menu != null) {LeanTween.moveX(premium_menu, 2500, 0);}
 	 {
 		scena_po_medziscene = "level_editor";
 		print("scena_po_medziscene: " + scena_po_medziscene);
-		// The level scene name is "level" plus the level number padded to three digits, e.g.
-		// levelka 7 gives "level007"; this must match the names read by lev_btn_click and
-		// levelka_podla_sceny.
 		spusti_nacitanu_scenu();
 	 }
 
